@@ -18,7 +18,8 @@ namespace IpPhone
         /// </summary>
         public event DialRecord.DialEventHandler DialEvent;
         /// <summary>
-        /// Raised on the UI thread: true while the contacts are read, false when done.
+        /// Raised on the UI thread with false once the contacts are read; until then the list is
+        /// busy.
         /// </summary>
         public event BusyStateChangeHandler BusyStateChange;
         public delegate void BusyStateChangeHandler(object sender, bool isBusy);
@@ -30,16 +31,7 @@ namespace IpPhone
         {
             this.InitializeComponent();
             this.Size = new Size(Properties.Settings.Default.OutlookSizeWidth, Properties.Settings.Default.OutlookSizeHeight);
-            this.SetBusy(true);
             backgroundWorkerRead.RunWorkerAsync();
-        }
-
-        private void SetBusy(bool isBusy)
-        {
-            if (this.BusyStateChange != null)
-            {
-                this.BusyStateChange(this, isBusy);
-            }
         }
 
         private void backgroundWorkerRead_DoWork(object sender, DoWorkEventArgs e)
@@ -70,7 +62,10 @@ namespace IpPhone
                 Program.Log(string.Format("讀取Outlook連絡人失敗:{0}", e.Error.Message));
             else
                 listBoxOutlook.Items.AddRange(((List<DialInfo>)e.Result).ToArray());
-            this.SetBusy(false);
+            if (this.BusyStateChange != null)
+            {
+                this.BusyStateChange(this, false);
+            }
         }
 
         private void listBoxOutlook_DoubleClick(object sender, EventArgs e)
