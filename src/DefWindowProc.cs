@@ -79,15 +79,15 @@ namespace IpPhone
         internal static List<SendCopyDataResult> SendCopyData(Process p, string strSend)
         {
             List<SendCopyDataResult> result = new List<SendCopyDataResult>();
-            // The string travels as ANSI bytes in unmanaged memory, which is freed once
+            // The string travels as UTF-16 in unmanaged memory, which is freed once
             // SendMessage returns, because SendMessage waits until the receiving window has
             // handled the message.
-            IntPtr sendArgs = Marshal.StringToHGlobalAnsi(strSend);
+            IntPtr sendArgs = Marshal.StringToHGlobalUni(strSend);
             CopyDataStruct cds = new CopyDataStruct();
             cds.dwData = IntPtr.Zero;
-            // cbData is the character count, not the byte count; the receiver uses it only as a
-            // Substring length, so both sides must count the same way.
-            cds.cbData = strSend.Length;
+            // cbData is the byte count without the terminator, since the system copies only
+            // cbData bytes to the receiver.
+            cds.cbData = strSend.Length * 2;
             cds.lpData = sendArgs;
             long r = DefWindowProc.SendMessage(p.MainWindowHandle, DefWindowProc.WM_COPYDATA, 0, ref cds);
             result.Add(new SendCopyDataResult(p, r));
@@ -102,9 +102,8 @@ namespace IpPhone
         internal static string GetCopyData(Message m)
         {
             CopyDataStruct cds = (CopyDataStruct)Marshal.PtrToStructure(m.LParam, typeof(CopyDataStruct));
-            // PtrToStringAnsi stops at the first NUL, then the string is cut to cbData characters;
-            // if it converts to fewer than cbData characters, Substring throws.
-            return Marshal.PtrToStringAnsi(cds.lpData).Substring(0, cds.cbData);
+            // Reads exactly cbData bytes of UTF-16, as the copy carries no terminator.
+            return Marshal.PtrToStringUni(cds.lpData, cds.cbData / 2);
         }
 
         public class SendCopyDataResult

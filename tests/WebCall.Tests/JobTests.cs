@@ -253,8 +253,10 @@ namespace IpPhone.Tests
         public void CopyDataFromASecondCopyDials()
         {
             Start();
-            string text = "other tel:02-2345-6789";
-            DefWindowProc.CopyDataStruct cds = new DefWindowProc.CopyDataStruct { cbData = text.Length, lpData = Marshal.StringToHGlobalAnsi(text) };
+            // The copy the system hands over holds cbData bytes and no terminator.
+            string text = "王小明 tel:02-2345-6789";
+            DefWindowProc.CopyDataStruct cds = new DefWindowProc.CopyDataStruct { cbData = text.Length * 2, lpData = Marshal.AllocHGlobal(text.Length * 2) };
+            Marshal.Copy(text.ToCharArray(), 0, cds.lpData, text.Length);
             IntPtr lParam = Marshal.AllocHGlobal(Marshal.SizeOf(cds));
             Marshal.StructureToPtr(cds, lParam, false);
             Call(webCall, "WndProc", Message.Create(webCall.Handle, WebCall.WM_COPYDATA, IntPtr.Zero, lParam));
