@@ -9,10 +9,9 @@ namespace IpPhone
     {
         const string autoRunKey = @"Software\Microsoft\Windows\CurrentVersion\Run";
         /// <summary>
-        /// This path sits under HKEY_USERS with one fixed user SID, so it only ever affects that
-        /// one account's "tel" handler.
+        /// The current user's "tel" handler, under HKEY_CURRENT_USER.
         /// </summary>
-        const string urlDialKey = @"S-1-5-21-3140264573-284880345-1628236424-1156_Classes\tel\shell\open\command";
+        const string urlDialKey = @"Software\Classes\tel\shell\open\command";
 
         string urlDialKeyValue;
 
@@ -34,6 +33,7 @@ namespace IpPhone
             if (regAutoRun != null)
             {
                 value = regAutoRun.GetValue(processName);
+                regAutoRun.Close();
                 if (value != null)
                 {
                     // The box is checked only when the stored Run value equals fullPath exactly; a
@@ -53,11 +53,12 @@ namespace IpPhone
             // The command line quotes both the program path and %l; the box counts as checked only
             // when the default value matches this string exactly.
             urlDialKeyValue = string.Format("\"{0}\" \"%l\"", fullPath);
-            regUrlDialKey = Registry.Users.OpenSubKey(urlDialKey, true);
+            regUrlDialKey = Registry.CurrentUser.OpenSubKey(urlDialKey, true);
 
             if (regUrlDialKey != null)
             {
                 value = regUrlDialKey.GetValue("");
+                regUrlDialKey.Close();
                 if (value != null)
                 {
                     checkBoxUrlDial.Checked = value.ToString() == urlDialKeyValue;
@@ -107,10 +108,7 @@ namespace IpPhone
                 }
                 else
                 {
-                    // Disabling keeps the value under processName and stores false rather than
-                    // deleting it; it no longer equals fullPath, so the box reads unchecked next
-                    // time.
-                    regAutoRun.SetValue(processName, false);
+                    regAutoRun.DeleteValue(processName, false);
                     Program.Log("已取消自動啟動。");
                 }
             }
@@ -145,10 +143,10 @@ namespace IpPhone
         {
             try
             {
-                regUrlDialKey = Registry.Users.OpenSubKey(urlDialKey, true);
+                regUrlDialKey = Registry.CurrentUser.OpenSubKey(urlDialKey, true);
                 if (regUrlDialKey == null)
                 {
-                    regUrlDialKey = Registry.Users.CreateSubKey(urlDialKey);
+                    regUrlDialKey = Registry.CurrentUser.CreateSubKey(urlDialKey);
                 }
 
                 if (enable)
@@ -158,7 +156,7 @@ namespace IpPhone
                 }
                 else
                 {
-                    regUrlDialKey.SetValue("", false);
+                    regUrlDialKey.DeleteValue("", false);
                     Program.Log("UrlDial已取消。");
                 }
             }

@@ -215,7 +215,7 @@ namespace IpPhone.Tests
         }
 
         [Fact]
-        public void AutoStartBoxWritesAndReadsTheRunKey()
+        public void AutoStartAndTelBoxesWriteTheRegistry()
         {
             Field<CheckBox>(new SettingForm(), "checkBoxAutoRun").Checked = true;
             RegistryKey run = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run");
@@ -225,6 +225,13 @@ namespace IpPhone.Tests
             Assert.True(autoRun.Checked);
             autoRun.Checked = false;
             Assert.False(Field<CheckBox>(new SettingForm(), "checkBoxAutoRun").Checked);
+
+            CheckBox urlDial = Field<CheckBox>(new SettingForm(), "checkBoxUrlDial");
+            urlDial.Checked = true;
+            string tel = @"Software\Classes\tel\shell\open\command";
+            Assert.Equal("\"" + Program.webCallProgramFullPath + "\" \"%l\"", Registry.CurrentUser.OpenSubKey(tel).GetValue(""));
+            urlDial.Checked = false;
+            Assert.Null(Registry.CurrentUser.OpenSubKey(tel).GetValue(""));
         }
 
         [Fact]
