@@ -68,7 +68,7 @@ namespace IpPhone
             /// <summary>
             /// Each marker is handled in the order given. A marker after the start cuts off it and
             /// everything after it. For example, "021234P55" becomes "021234". A marker at index 0
-            /// only removes that marker character, so what follows it is kept.
+            /// is only removed, and the next one of the same kind then cuts as above.
             /// </summary>
             private static string RemoveExt(string dialString, string[] splitTexts)
             {
@@ -77,8 +77,8 @@ namespace IpPhone
                     int splitIndex = dialString.IndexOf(splitText);
                     if (splitIndex == 0)
                     {
-                        string replace = string.Format(@"[{0}]", splitText);
-                        dialString = Regex.Replace(dialString, replace, "");
+                        dialString = dialString.Substring(splitText.Length);
+                        splitIndex = dialString.IndexOf(splitText);
                     }
                     if (splitIndex > 0)
                         dialString = dialString.Remove(splitIndex);
@@ -308,7 +308,7 @@ namespace IpPhone
             }
             // Each request creates a new browser in Navigate, and the browser is disposed of after
             // its first completed document.
-            webBrowser1.Dispose();
+            ((WebBrowser)sender).Dispose();
         }
         #endregion
         private void outlookDial_BusyStateChange(object sender, bool isBusy)
@@ -411,7 +411,7 @@ namespace IpPhone
             if (dialText.IsDialCode)
             {
                 Program.Log(string.Format("Dial:{0}", dialText.DialCode));
-                Navigate(string.Format(dialCommand, Properties.Settings.Default.PhoneIp, dialText.DialCode));
+                Navigate(string.Format(dialCommand, Properties.Settings.Default.PhoneIp, Uri.EscapeDataString(dialText.DialCode)));
                 return;
             }
             Program.Log(string.Format("Dial:{0}，但撥號內容不是電話號碼", dialText.DialCode));

@@ -116,9 +116,10 @@ namespace IpPhone.Tests
         [Fact]
         public void CommandLineTelArgumentDials()
         {
-            Start("tel:02-1234-5678", "02-9999-9999");
+            Start("tel:02-1234-5678", "02-9999-9999", "tel:+886-2-1234-5678");
             Assert.True(Sent("/sip.cgi?action=call&number=0212345678"));
-            Assert.Equal(1, requests.Count(path => path.StartsWith("/sip.cgi")));
+            Assert.True(Sent("/sip.cgi?action=call&number=%2B886212345678"));
+            Assert.Equal(2, requests.Count(path => path.StartsWith("/sip.cgi")));
         }
 
         [Fact]
