@@ -46,7 +46,7 @@ namespace IpPhone
             this.Name = "DialRecord";
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "DialRecord";
             this.TopMost = true;
             this.ResumeLayout(false);

@@ -128,7 +128,7 @@ namespace IpPhone
             this.Name = "SettingForm";
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "設定";
             this.TopMost = true;
             this.ResumeLayout(false);
