@@ -24,7 +24,7 @@ namespace IpPhone
         public void UpdateDialText()
         {
             IDataObject data = Clipboard.GetDataObject();
-            if (data.GetDataPresent(DataFormats.Text))
+            if (data != null && data.GetDataPresent(DataFormats.Text))
             {
                 string copy = data.GetData(DataFormats.Text).ToString();
                 // Unchanged text only clears Change; DialText keeps its earlier value. Clipboard

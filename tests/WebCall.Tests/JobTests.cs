@@ -150,6 +150,8 @@ namespace IpPhone.Tests
             ToolStripMenuItem copyDial = Field<ToolStripMenuItem>(webCall, "toolStripMenuItemCopyDial");
             Assert.True(Pump(() => Field<ToolStripMenuItem>(webCall, "toolStripMenuItemDown").Enabled));
 
+            Clipboard.Clear();
+            Call(webCall, "notifyIcon1_MouseMove", null, null);
             Clipboard.SetText("hello");
             Call(webCall, "notifyIcon1_MouseMove", null, null);
             Assert.False(menu.Visible);
