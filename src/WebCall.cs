@@ -104,20 +104,20 @@ namespace IpPhone
             {
                 string showName = string.Empty;
                 string attribute = string.Empty;
-                string dailCode = string.Empty;
+                string dialCode = string.Empty;
                 string dialShowNameAndAttribute;
                 //{showName}({attribute}):{dialString}
                 int splitIndex = text.LastIndexOf("):");
                 if (splitIndex < 0)
                 {
-                    dailCode = text;
+                    dialCode = text;
                 }
                 else
                 {
-                    dailCode = text.Substring(splitIndex + 2);
+                    dialCode = text.Substring(splitIndex + 2);
                     // An entry that ends in "):" with nothing after it, or has no "(" before the
                     // "):", returns early. All properties are then left null, including Text.
-                    if (dailCode == string.Empty)
+                    if (dialCode == string.Empty)
                         return;
                     dialShowNameAndAttribute = text.Substring(0, splitIndex);
                     int index = dialShowNameAndAttribute.LastIndexOf('(');
@@ -128,7 +128,7 @@ namespace IpPhone
                 }
                 ShowName = showName;
                 Field = attribute;
-                DialCode = dailCode;
+                DialCode = dialCode;
                 Text = ToString();
             }
 
