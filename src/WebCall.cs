@@ -254,7 +254,7 @@ namespace IpPhone
                     Program.Log(string.Format("從另一Process收到字串:{0}", message));
 
                     if (message != string.Empty)
-                        ProsArgs(message.Split(' '));
+                        ProcessArgs(message.Split(' '));
                     break;
 
             }
@@ -280,13 +280,13 @@ namespace IpPhone
             outlookDial.BusyStateChange += outlookDial_BusyStateChange;
             outlookDial.VisibleChanged += outlookDial_VisibleChanged;
             outlookDial.DialEvent += outlookDial_Dial;
-            ProsArgs(args);
+            ProcessArgs(args);
             // The first reachability check runs one second after start instead of waiting a full
             // minute.
             SetCheckConnectState(CheckConnect.Navigate, 1000);
         }
 
-        internal void ProsArgs(string[] args)
+        internal void ProcessArgs(string[] args)
         {
             if (args == null)
                 return;
