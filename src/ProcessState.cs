@@ -35,8 +35,8 @@ namespace IpPhone
                 if (p.Id != Program.currentProcess.Id)
                 {
                     Program.Log(string.Format("把視窗還原，ID={0}", p.Id));
-                    DefWindowProc.ShowWindow(p.MainWindowHandle,
-                        DefWindowProc.CommandShow.SW_SHOWNORMAL);
+                    NativeMethods.ShowWindow(p.MainWindowHandle,
+                        NativeMethods.CommandShow.SW_SHOWNORMAL);
                 }
             }
             // Waits half a second after restoring the other windows before sending the text to
@@ -48,9 +48,9 @@ namespace IpPhone
                 if (Program.currentProcess == null
                     || p.Id != Program.currentProcess.Id)
                 {
-                    List<DefWindowProc.SendCopyDataResult> list =
-                        DefWindowProc.SendCopyData(p, strSend);
-                    foreach (DefWindowProc.SendCopyDataResult result in list)
+                    List<NativeMethods.SendCopyDataResult> list =
+                        NativeMethods.SendCopyData(p, strSend);
+                    foreach (NativeMethods.SendCopyDataResult result in list)
                     {
                         Program.Log(string.Format("傳遞資料給先執行的程式(ID={0})：{1} result={2}",
                             result.Process.Id, strSend, result.Result));

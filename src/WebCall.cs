@@ -240,7 +240,7 @@ namespace IpPhone
                     message = string.Empty;
                     try
                     {
-                        message = DefWindowProc.GetCopyData(m).Trim();
+                        message = NativeMethods.GetCopyData(m).Trim();
                     }
                     catch (Exception ex)
                     {

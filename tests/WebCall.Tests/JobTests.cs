@@ -265,7 +265,7 @@ namespace IpPhone.Tests
             Start();
             // The copy the system hands over holds cbData bytes and no terminator.
             string text = "王小明 tel:02-2345-6789";
-            DefWindowProc.CopyDataStruct cds = new DefWindowProc.CopyDataStruct { cbData = text.Length * 2, lpData = Marshal.AllocHGlobal(text.Length * 2) };
+            NativeMethods.CopyDataStruct cds = new NativeMethods.CopyDataStruct { cbData = text.Length * 2, lpData = Marshal.AllocHGlobal(text.Length * 2) };
             Marshal.Copy(text.ToCharArray(), 0, cds.lpData, text.Length);
             IntPtr lParam = Marshal.AllocHGlobal(Marshal.SizeOf(cds));
             Marshal.StructureToPtr(cds, lParam, false);

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace IpPhone
 {
-    internal static class DefWindowProc
+    internal static class NativeMethods
     {
         public struct CopyDataStruct
         {
@@ -89,7 +89,7 @@ namespace IpPhone
             // cbData bytes to the receiver.
             cds.cbData = strSend.Length * 2;
             cds.lpData = sendArgs;
-            long r = DefWindowProc.SendMessage(p.MainWindowHandle, DefWindowProc.WM_COPYDATA, 0, ref cds);
+            long r = NativeMethods.SendMessage(p.MainWindowHandle, NativeMethods.WM_COPYDATA, 0, ref cds);
             result.Add(new SendCopyDataResult(p, r));
             Marshal.FreeHGlobal(sendArgs);
             return result;
