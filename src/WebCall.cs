@@ -337,9 +337,8 @@ namespace IpPhone
             // The saved history is rebuilt from the list each time, so removed entries are not
             // kept.
             Properties.Settings.Default.DialRecord = new System.Collections.Specialized.StringCollection();
-            foreach (object item in dialRecord.Items)
+            foreach (DialInfo dialInfo in dialRecord.Items)
             {
-                DialInfo dialInfo = item as DialInfo;
                 Properties.Settings.Default.DialRecord.Add(dialInfo.Text);
             }
             Properties.Settings.Default.Save();
@@ -491,9 +490,8 @@ namespace IpPhone
         }
         private DialogResult ShowDialog(ToolStripMenuItem menu, Form form)
         {
-            DialogResult result = DialogResult.None;
             menu.Enabled = false;
-            result = form.ShowDialog();
+            DialogResult result = form.ShowDialog();
             // Settings and history are saved after every modal dialog closes, whatever the dialog
             // result.
             SaveDefault();
@@ -502,9 +500,8 @@ namespace IpPhone
         }
         private bool ContainsDialRecord(DialInfo dialInfo)
         {
-            foreach (object o in dialRecord.Items)
+            foreach (DialInfo di in dialRecord.Items)
             {
-                DialInfo di = o as DialInfo;
                 // Duplicates are judged by dial code only, ignoring the name and the field.
                 if (di.DialCode == dialInfo.DialCode)
                     return true;
